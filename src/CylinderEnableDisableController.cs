@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows or hides the bus-stop cylinder.
+/// </summary>
+public class CylinderEnableDisableController : MonoBehaviour {
+
+    //this class will enable/disable foBussStop cylinder
+
+    public GameObject myCylinder;
+    
+    //controls the cylinder state
+    public void CylinderCheck(bool enable)
+    {
+        // The flag is inverted: true hides the cylinder and false shows it.
+        if (enable) 
+        {
+            myCylinder.SetActive(false);
+            Debug.Log("Cylinder Disable");
+
+        }
+        else
+        {
+            myCylinder.SetActive(true);
+            Debug.Log("Cylinder Enable");
+
+        }
+    }
+}

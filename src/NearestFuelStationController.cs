@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Holds no behaviour; it only serves as an attachable component.
+/// </summary>
+public class NearestFuelStationController : MonoBehaviour
+{
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Spins the object at a constant rate.
+/// </summary>
+public class RotateFan : MonoBehaviour {
+
+    public float xSpeed;
+    public float ySpeed;
+    public float zSpeed;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // Speeds are degrees per second; multiplying by deltaTime keeps the spin independent of
+        // frame rate.
+        transform.Rotate(xSpeed * Time.deltaTime, ySpeed * Time.deltaTime, zSpeed * Time.deltaTime);
+    }
+}
