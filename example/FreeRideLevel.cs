@@ -111,6 +111,7 @@ public class FreeRideLevel
 
         foreach (GameObject pump in new[] { myPump, myPump2 })
         {
+            pump.transform.position = new Vector3(-50, 0, 0);
             pump.AddComponent<Collider>();
             GasStationDetection gasStationDetection = pump.AddComponent<GasStationDetection>();
             gasStationDetection.gasStationPanal = myGasStationPanal;
