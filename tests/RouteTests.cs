@@ -36,16 +36,38 @@ public class RouteTests : SceneTest
 
         Frames(1);
 
-        Transform stop = level.Stop(GameController.startingStreet, GameController.streetNum);
-        for (int s = 1; s <= FreeRideLevel.totalStreets; s++)
-            Assert.Equal(s == GameController.startingStreet, level.myStreets[s - 1].activeSelf);
-        foreach (Transform other in level.myStops[GameController.startingStreet - 1])
-            Assert.Equal(other == stop, other.gameObject.activeSelf);
+        Transform stop = OnlyStopShownAndTargeted(level, GameController.startingStreet, GameController.streetNum);
         Assert.True(GameController.turnPointController);
-        Assert.Same(stop, level.myArrow.target);
         Assert.Equal(stop.position, level.myHana.transform.position);
         Assert.Equal(Vector3.Distance(level.myBus.transform.position, stop.position), level.myBusPointAssigner.distance);
         Assert.False(level.myCylinder.activeSelf);
+    }
+
+    [Fact]
+    public void DestinationIsTheOnlyStopShownWithTheCylinderBesideIt()
+    {
+        FreeRideLevel level = new FreeRideLevel();
+        Frames(1);
+
+        GameController.assignDestinationPoint = true;
+        Frames(1);
+
+        Transform stop = OnlyStopShownAndTargeted(level, GameController.destinationStreet, GameController.destinationStreetNum);
+        Assert.False(GameController.turnPointController);
+        Assert.Equal(Vector3.Distance(level.myBus.transform.position, stop.position), level.myDestinationPointAssignment.distance);
+        Assert.True(level.myCylinder.activeSelf);
+        Assert.Equal(new Vector3(stop.position.x, 1.12f, stop.position.z + 20), level.myCylinder.transform.position);
+    }
+
+    static Transform OnlyStopShownAndTargeted(FreeRideLevel level, int street, int num)
+    {
+        Transform stop = level.Stop(street, num);
+        for (int s = 1; s <= FreeRideLevel.totalStreets; s++)
+            Assert.Equal(s == street, level.myStreets[s - 1].activeSelf);
+        foreach (Transform other in level.myStops[street - 1])
+            Assert.Equal(other == stop, other.gameObject.activeSelf);
+        Assert.Same(stop, level.myArrow.target);
+        return stop;
     }
 
     [Fact]
@@ -57,18 +79,20 @@ public class RouteTests : SceneTest
         float legTime = level.myBusPointAssigner.distance * 0.5f;
         Assert.Equal(legTime, GameController.timeInfo);
         Assert.Equal(((int)legTime).ToString(), level.myTimeController.myTimeText.text);
-
         Frames(3, 1f);
         Assert.Equal(legTime - 3, GameController.timeInfo, 3);
         Assert.Equal(((int)(legTime - 3)).ToString(), level.myTimeController.myTimeText.text);
+
+        GameController.assignDestinationPoint = true;
+        Frames(1, 1f);
+        legTime = level.myDestinationPointAssignment.distance * 0.5f;
+        Assert.Equal(legTime, GameController.timeInfo);
+        Frames(1, 1f);
+        Assert.Equal(legTime - 1, GameController.timeInfo, 3);
         Assert.False(level.myTimeOutPanal.activeSelf);
 
         Frames((int)legTime, 1f);
         Assert.True(level.myTimeOutPanal.activeSelf);
         Assert.Equal("0", level.myTimeController.myTimeText.text);
-
-        GameController.assignDestinationPoint = true;
-        Frames(1, 1f);
-        Assert.Equal(level.myDestinationPointAssignment.distance * 0.5f, GameController.timeInfo);
     }
 }
