@@ -132,12 +132,12 @@ namespace UnityEngine
 
         public void StartCoroutine(string methodName)
         {
-            Start(methodName, (IEnumerator)Engine.Call(this, methodName));
+            Begin(methodName, (IEnumerator)Engine.Call(this, methodName));
         }
 
         public void StartCoroutine(IEnumerator routine)
         {
-            Start(null, routine);
+            Begin(null, routine);
         }
 
         public void StopCoroutine(string methodName)
@@ -150,7 +150,7 @@ namespace UnityEngine
             Engine.invokes.Add((this, methodName, Engine.time + time));
         }
 
-        void Start(string name, IEnumerator body)
+        void Begin(string name, IEnumerator body)
         {
             Routine routine = new Routine { name = name, body = body };
             routines.Add(routine);
