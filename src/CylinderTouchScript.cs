@@ -31,15 +31,16 @@ public class CylinderTouchScript : MonoBehaviour
 
     #region touch detection
     /// <summary>
-    /// Called on every physics step while the bus is inside. Each call adds 30 cash for as long as
-    /// this trigger keeps reporting the bus.
+    /// Called on every physics step while the bus is inside. Pays 30 cash once for the passenger
+    /// picked up at the stop (targetAchieved).
     /// </summary>
     private void OnTriggerStay(Collider other)
     {
         // Being stationary is detected by matching the dashboard text exactly, so changing the
         // label format breaks this check.
-        if (other.tag == "Player" && myRCC_UIDashboardDisplay.KMHLabel.text == "0\nKMH")
+        if (other.tag == "Player" && myRCC_UIDashboardDisplay.KMHLabel.text == "0\nKMH" && GameController.targetAchieved)
         {
+            GameController.targetAchieved = false;
             myPassengerCylinder.SetActive(true);
             myCylinderController.CylinderCheck(GameController.turnPointController);
             myEmptyPanal.SetActive(false);

@@ -10,6 +10,7 @@ public class DistanceCalculator : MonoBehaviour {
     public GameObject myBus;
 
     public float x1, x2, z1, z2,distanceCovered;
+    float myCoveredFromReference;
     // Use this for initialization
     void Start () {
         x1 = myBus.transform.position.x;
@@ -24,8 +25,11 @@ public class DistanceCalculator : MonoBehaviour {
         z2 = myBus.transform.position.z;
 
         // Only X and Z count, so climbing adds nothing. Rounding keeps the total a whole number,
-        // which the % 10 test in FuelController relies on.
-        distanceCovered += (Mathf.Round(Mathf.Sqrt(Mathf.Pow(x2 - x1, 2) + Mathf.Pow(z2 - z1, 2))));
+        // which FuelController's count relies on. Only what the distance from the reference grew
+        // by since the last step is added, so each stretch counts once.
+        float covered = (Mathf.Round(Mathf.Sqrt(Mathf.Pow(x2 - x1, 2) + Mathf.Pow(z2 - z1, 2))));
+        distanceCovered += covered - myCoveredFromReference;
+        myCoveredFromReference = covered;
     }
 
     /// <summary>
@@ -39,6 +43,7 @@ public class DistanceCalculator : MonoBehaviour {
             yield return new WaitForSeconds(0.1f);
             x1 = myBus.transform.position.x;
             z1 = myBus.transform.position.z;
+            myCoveredFromReference = 0;
         }
     }
 }

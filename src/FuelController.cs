@@ -13,11 +13,13 @@ public class FuelController : MonoBehaviour {
     public GameObject fuelOutPanal;
 
     bool runOnce;
+    int[] myFuelBurns;
 	// Use this for initialization
 	void Start () {
         fuelSlider = GameObject.FindGameObjectsWithTag("Fuel Slider");
 
         myDistanceCalculator = FindObjectsOfType<DistanceCalculator>();
+        myFuelBurns = new int[myDistanceCalculator.Length];
         // Uses the "firstTime" key, separate from BusTransformHandler's "FirstPlay", to start with
         // a full tank.
         if (PlayerPrefs.GetInt("firstTime") == 0)
@@ -41,10 +43,11 @@ public class FuelController : MonoBehaviour {
         for (int i=0; i<myDistanceCalculator.Length; i++)
         {
 
-            // Fires when the count ends in 1, e.g. 11 or 21. The increment moves it to 12, so the
-            // same value does not fire again.
-            if (myDistanceCalculator[i].distanceCovered % 10 == 1 && myDistanceCalculator[i].distanceCovered != 0)
+            // Fires once for each count ending in 1, e.g. 11 or 21, that the count reaches or jumps
+            // past. The increment moves the count on by one, as each burn always has.
+            if (myDistanceCalculator[i].distanceCovered > myFuelBurns[i] * 10)
             {
+                myFuelBurns[i]++;
                 runOnce = true;
                 myDistanceCalculator[i].distanceCovered++;
                 if(runOnce)

@@ -12,13 +12,14 @@ public class MissionBusDoorTouch : MonoBehaviour
         // Only objects tagged "Hana" that are active at Start are found, and the array order
         // decides which one each mission counter value selects.
         myHanas = GameObject.FindGameObjectsWithTag("Hana");
+        // A new mission level starts at the first passenger, even after one was quit midway.
+        GameController.missionCounter = 0;
         AssignNewHana();
     }
 
     void Update()
     {
-        // runOnce latches true and is never reset here, so later touches count even after walking
-        // stops.
+        // runOnce latches true once the current passenger walks; her boarding clears it.
         if (myHana.GetComponent<Animator>().GetBool("walk") == true)
         {
             runOnce = true;
@@ -35,6 +36,9 @@ public class MissionBusDoorTouch : MonoBehaviour
             // The shared counter drives MissionCounterController, which picks the next passenger
             // or the destination.
             GameController.missionCounter++;
+            // The next passenger counts only once she walks; after the fifth the latch stays set
+            // for the destination's touch.
+            runOnce = GameController.missionCounter == 5;
         }
     }
 

@@ -27,7 +27,7 @@ public class MissionTimeController : MonoBehaviour
             sec -= (Time.deltaTime / 60);
         }
 
-        sec -= Time.deltaTime;
+        sec = Mathf.Max(sec - Time.deltaTime, 0);
 
         // min is an int, so the 0.59 comparisons act as min >= 1 and min <= 0.
         if (sec <= 0.1f && min >= 0.59f)

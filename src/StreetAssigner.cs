@@ -74,8 +74,8 @@ public class StreetAssigner : MonoBehaviour
         {
             GameController.destinationStreet = Random.Range(minStreet, totalStreets) + 1;
 
-        } while (GameController.destinationStreet == GameController.startingStreet &&
-        GameController.destinationStreet == GameController.startingStreet - Random.Range(1, 3) &&
+        } while (GameController.destinationStreet == GameController.startingStreet ||
+        GameController.destinationStreet == GameController.startingStreet - Random.Range(1, 3) ||
         GameController.destinationStreet == GameController.startingStreet + Random.Range(1, 3));
 
         Debug.Log("Destination Street is: " +
@@ -92,8 +92,8 @@ public class StreetAssigner : MonoBehaviour
         {
             GameController.destinationStreetNum = Random.Range(minStreet, totalStreetsNum) + 1;
 
-        } while (GameController.destinationStreetNum == GameController.streetNum &&
-        GameController.destinationStreetNum == GameController.streetNum + Random.Range(1, 3) &&
+        } while (GameController.destinationStreetNum == GameController.streetNum ||
+        GameController.destinationStreetNum == GameController.streetNum + Random.Range(1, 3) ||
         GameController.destinationStreetNum == GameController.streetNum - Random.Range(1, 3));
 
         Debug.Log("Destination Street Number is " + GameController.destinationStreetNum);

@@ -89,6 +89,9 @@ public class FuelTests : SceneTest
         Frames(1);
         Assert.Equal(12, distanceCalculator.distanceCovered);
         Assert.Equal(0.998f, GameController.fuelInfo, 5);
+        // The move jumped past the count 1 as well as 11: that burn follows a frame later.
+        Frames(1);
+        Assert.Equal(0.996f, GameController.fuelInfo, 5);
         Frames(1);
         Assert.All(sliders, slider => Assert.Equal(GameController.fuelInfo, slider.value));
         Assert.False(fuelController.fuelOutPanal.activeSelf);

@@ -31,14 +31,16 @@ public class MissionTests : SceneTest
         counter.myLevelCompletePanal = new GameObject("Level Complete Panel");
         counter.myLevelCompletePanal.SetActive(false);
         counter.myMissionBusDoorTouch = door;
+        // A mission quit midway left its count behind.
+        GameController.missionCounter = 3;
         Frames(1);
 
-        door.gameObject.SendMessage("OnTriggerEnter", hanas[0].GetComponent<Collider>());
-        Assert.Equal(0, GameController.missionCounter);
         for (int i = 0; i < 5; i++)
         {
             Assert.Same(hanas[i].transform, arrow.target);
             for (int j = 0; j < 5; j++) Assert.Equal(i == j, hanas[j].activeSelf);
+            door.gameObject.SendMessage("OnTriggerEnter", hanas[i].GetComponent<Collider>());
+            Assert.Equal(i, GameController.missionCounter);
             hanas[i].GetComponent<Animator>().SetBool("walk", true);
             Frames(1);
             door.gameObject.SendMessage("OnTriggerEnter", hanas[i].GetComponent<Collider>());
@@ -73,6 +75,8 @@ public class MissionTests : SceneTest
         Assert.False(timer.timeEndPanal.activeSelf);
         Frames(60, 1f);
         Assert.True(timer.timeEndPanal.activeSelf);
+        Frames(30, 1f);
+        Assert.Equal("0 : 0", timer.timer.text);
 
         timer.AddTimeAd();
         Frames(1, 1f);

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -54,19 +55,21 @@ public class RideTests : SceneTest
     }
 
     [Fact]
-    public void StandingInTheCylinderPaysAndShowsMissionCompleteAndAnAd()
+    public void StandingInTheCylinderPaysOnceAndShowsMissionCompleteAndAnAd()
     {
+        level.myArrow.target.gameObject.SendMessage("OnTriggerStay", level.myBusCollider);
         GameController.assignDestinationPoint = true;
         level.myEmptyPanal.SetActive(true);
         Frames(2);
 
+        level.myCylinder.SendMessage("OnTriggerStay", level.myBusCollider);
         level.myCylinder.SendMessage("OnTriggerStay", level.myBusCollider);
 
         Assert.Equal(30, GameController.cashInfo);
         Assert.True(level.myMissionCompletePanal.activeSelf);
         Assert.False(level.myEmptyPanal.activeSelf);
         Assert.True(level.myPassengerCylinder.activeSelf);
-        Assert.Contains("Full-screen ad shown", console.ToString());
+        Assert.Single(Regex.Matches(console.ToString(), "Full-screen ad shown"));
     }
 
     [Fact]

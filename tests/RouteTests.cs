@@ -22,6 +22,7 @@ public class RouteTests : SceneTest
             Assert.InRange(lastStreet, 1, 5);
             Assert.InRange(lastNum, 1, 4);
             Assert.InRange(GameController.destinationStreet, 1, 5);
+            Assert.NotEqual(lastStreet, GameController.destinationStreet);
             Assert.InRange(GameController.destinationStreetNum, 1, 4);
             streetAssigner.StartingAssignment();
             Assert.NotEqual(lastStreet, GameController.startingStreet);
