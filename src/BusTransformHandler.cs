@@ -15,7 +15,7 @@ public class BusTransformHandler : MonoBehaviour {
         // once.
         if (PlayerPrefs.GetInt("FirstPlay") == 0)
         {
-            myBus.position = new Vector3(defaultTransform.position.x, defaultTransform.position.y, defaultTransform.position.z);
+            myBus.position = defaultTransform.position;
             myBus.rotation = defaultTransform.rotation;
             PlayerPrefs.SetInt("FirstPlay", 1);
         }

@@ -27,7 +27,7 @@ public class DistanceCalculator : MonoBehaviour {
         // Only X and Z count, so climbing adds nothing. Rounding keeps the total a whole number,
         // which FuelController's count relies on. Only what the distance from the reference grew
         // by since the last step is added, so each stretch counts once.
-        float covered = (Mathf.Round(Mathf.Sqrt(Mathf.Pow(x2 - x1, 2) + Mathf.Pow(z2 - z1, 2))));
+        float covered = Mathf.Round(Mathf.Sqrt(Mathf.Pow(x2 - x1, 2) + Mathf.Pow(z2 - z1, 2)));
         distanceCovered += covered - myCoveredFromReference;
         myCoveredFromReference = covered;
     }

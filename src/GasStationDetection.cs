@@ -20,7 +20,7 @@ public class GasStationDetection : MonoBehaviour {
     /// </summary>
     private void OnTriggerStay(Collider other)
     {
-        if (other.tag == ("Player") && inputs.KMHLabel.text == "0\nKMH")
+        if (other.tag == "Player" && inputs.KMHLabel.text == "0\nKMH")
         {
             gasStationPanal.SetActive(true);
             detectPump1.SetActive(false);
