@@ -13,7 +13,7 @@ public class Movement : MonoBehaviour
         if (myAnimator.GetBool("walk"))
         {
             Vector3 _direction = target.position - transform.position;
-            transform.rotation = Quaternion.LookRotation(_direction, new Vector3(0, 1, 0));
+            transform.rotation = Quaternion.LookRotation(_direction, Vector3.up);
         }
     }
 }

@@ -26,6 +26,8 @@ namespace UnityEngine
             this.z = z;
         }
 
+        public static Vector3 up => new Vector3(0, 1, 0);
+
         public static Vector3 operator -(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -85,7 +87,7 @@ namespace UnityEngine
 
         public static Quaternion LookRotation(Vector3 forward)
         {
-            return LookRotation(forward, new Vector3(0, 1, 0));
+            return LookRotation(forward, Vector3.up);
         }
 
         /// <summary>The rotation whose z axis is forward and whose y axis leans to up.</summary>

@@ -44,7 +44,7 @@ public class RideTests : SceneTest
         level.myDoor.transform.position = new Vector3(0, 0, 0);
         Frames(1);
         Vector3 toDoor = level.myDoor.transform.position - level.myHana.transform.position;
-        Assert.Equal(Quaternion.LookRotation(toDoor, new Vector3(0, 1, 0)), level.myHana.transform.rotation);
+        Assert.Equal(Quaternion.LookRotation(toDoor, Vector3.up), level.myHana.transform.rotation);
 
         level.myDoor.SendMessage("OnTriggerEnter", level.myHana.GetComponent<Collider>());
 
