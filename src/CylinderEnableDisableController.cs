@@ -10,10 +10,10 @@ public class CylinderEnableDisableController : MonoBehaviour {
     public GameObject myCylinder;
     
     //controls the cylinder state
-    public void CylinderCheck(bool enable)
+    public void CylinderCheck(bool disable)
     {
-        // The flag is inverted: true hides the cylinder and false shows it.
-        if (enable) 
+        // true hides the cylinder and false shows it.
+        if (disable) 
         {
             myCylinder.SetActive(false);
             Debug.Log("Cylinder Disable");
